@@ -5,8 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 /// <summary>
-/// Holds room item sprites keyed by asset name; the table is filled only by Load and emptied entry
-/// by entry as sprites are handed out.
+/// Holds room item sprites keyed by asset name; the table is filled only by Load.
 /// </summary>
 public class AssetBundleManager : MonoBehaviour
 {
@@ -69,10 +68,6 @@ public class AssetBundleManager : MonoBehaviour
         }
 
         var sprite = m_spriteDic[_assetName];
-
-        // Each sprite can be taken once; a second request for the same name falls into the missing
-        // branch.
-        m_spriteDic.Remove(_assetName);
 
         return sprite;
 
