@@ -292,7 +292,7 @@ public static class Input
 
     public static bool GetKeyDown(KeyCode _key)
     {
-        return _key != KeyCode.None && _key == pressedKey;
+        return _key == pressedKey;
     }
 }
 
