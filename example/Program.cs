@@ -77,7 +77,7 @@ public class Example
         Console.WriteLine("Sprites: " + string.Join(", ", _scene.assetBundle.GetAllSprite().Keys));
         _scene.assetBundle.StartCoroutine(_scene.assetBundle.LoadAssetBundleCoroutine());
         string _path = Path.Combine(Application.temporaryCachePath, "img.unity3d");
-        Console.WriteLine("Saved: " + new FileInfo(_path).Length + " bytes");
+        Console.WriteLine(File.Exists(_path) ? "Saved: " + new FileInfo(_path).Length + " bytes" : "Not saved");
 
         string _line;
         while ((_line = Console.ReadLine()) != null)

@@ -25,8 +25,8 @@ public class AssetBundleManager : MonoBehaviour
     // assetbundle ファイルをダウンロード
     private IEnumerator Download(string _url)
     {
-        // The download always lands at this one fixed cache path, so each run replaces the
-        // previous package.
+        // The download always lands at this one fixed cache path, so each successful run replaces
+        // the previous package.
         var path = Application.temporaryCachePath + "/img.unity3d";
 
         // The www object is disposed when the block ends, so its bytes must be written inside it.
@@ -34,6 +34,12 @@ public class AssetBundleManager : MonoBehaviour
         {
             // ダウンロード終了まで待つ
             yield return www;
+
+            // 通信エラーなら前のファイルを残す
+            if (string.IsNullOrEmpty(www.error) == false)
+            {
+                yield break;
+            }
 
             // 同名同型のファイルが存在していたら削除
             File.Delete(path);

@@ -345,8 +345,9 @@ public static class Application
 }
 
 /// <summary>
-/// Fetches a URL over HTTP; bytes is empty when the fetch fails. The environment variable WWW_HOST,
-/// when set (such as http://127.0.0.1:8000), takes the place of the URL's scheme, host and port.
+/// Fetches a URL over HTTP; when the fetch fails, bytes is empty and error tells why. The environment
+/// variable WWW_HOST, when set (such as http://127.0.0.1:8000), takes the place of the URL's scheme,
+/// host and port.
 /// </summary>
 public class WWW : IDisposable
 {
@@ -363,14 +364,17 @@ public class WWW : IDisposable
             {
                 bytes = _client.GetByteArrayAsync(_url).Result;
             }
-            catch (Exception)
+            catch (Exception _e)
             {
                 bytes = new byte[0];
+                error = _e.Message;
             }
         }
     }
 
     public byte[] bytes { get; private set; }
+
+    public string error { get; private set; }
 
     public void Dispose()
     {

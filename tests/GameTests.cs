@@ -92,6 +92,8 @@ public class GameTests
         _manager.StartCoroutine(_manager.LoadAssetBundleCoroutine());
         await _serve;
         _listener.Stop();
+        // 通信エラーでは前のファイルが残る
+        _manager.StartCoroutine(_manager.LoadAssetBundleCoroutine());
         Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(Application.temporaryCachePath, "img.unity3d")));
     }
 
