@@ -12,6 +12,12 @@ public class InterstitialObject : MonoBehaviour
         StartCoroutine(InterStititialLoad());
     }
 
+    void OnDestroy()
+    {
+        // 破棄されたらイベントの受け取りをやめる
+        NendUnityPlugin.AD.NendAdInterstitial.Instance.AdLoaded -= OnFinishLoadInterstitialAd;
+    }
+
     // ロードする
     private IEnumerator InterStititialLoad()
     {
