@@ -45,7 +45,6 @@ public class InterstitialObject : MonoBehaviour
     {
         // 広告ロード完了
         Debug.Log("広告のロード完了イベントを受け取りました。");
-        _ = args.StatusCode;
     }
 
     // 全画面広告を表示する（別でボタンに配置）

@@ -5,10 +5,9 @@ using UnityEngine;
 
 namespace NendUnityPlugin.AD
 {
-    /// <summary>What AdLoaded tells: StatusCode 0 when the load succeeded.</summary>
+    /// <summary>What AdLoaded hands to its handlers.</summary>
     public class NendAdInterstitialLoadEventArgs : EventArgs
     {
-        public int StatusCode { get; set; }
     }
 
     /// <summary>The interstitial ad: Load marks it loaded and raises AdLoaded; Show logs it.</summary>
